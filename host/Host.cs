@@ -41,9 +41,9 @@ public static class Host
                 break;
             case "key":
                 if (!Enum.TryParse(arg(1), true, out KeyCode key)) { Console.WriteLine($"no key {arg(1)}"); return; }
-                Input.held.Add(key);
+                Input.down.Add(key);
                 Engine.Frame();
-                Input.held.Clear();
+                Input.down.Clear();
                 Input.released.Add(key);
                 break;
             case "mouse":

@@ -71,9 +71,8 @@ public class MainMenu : MonoBehaviour {
 	void Update(){
 
 
-		// GetKey is true on every frame the key is held, so the sound restarts and the dialog is
-		// reactivated repeatedly.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key opens the dialog once.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			if (transform.GetChild (1).gameObject.activeInHierarchy) {
 				transform.GetComponent<AudioSource> ().Play ();
 				transform.GetChild (3).gameObject.SetActive (true);

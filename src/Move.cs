@@ -7,7 +7,7 @@ public class Move : MonoBehaviour {
 	bool isChange;
 	bool isStop;
 	int a =1;
-	public float speedMoving = 0.02f;
+	public float speedMoving = 1.2f;
 
 	void Start () {
 		isStop = false;
@@ -25,9 +25,9 @@ public class Move : MonoBehaviour {
 		//mesafeyi ayarla
 		if(Vector3.Distance(transform.position, waypoints[temp].transform.position) > 0.1 && !isStop)
 		{
-			// Step is scaled by timeScale, not deltaTime, so speed depends on frame rate and stops
-			// while paused.
-			transform.position = Vector3.MoveTowards(transform.position, waypoints[temp].transform.position, Time.timeScale * speedMoving);
+			// Step is scaled by deltaTime, so speedMoving is units a second and the walk stops while
+			// paused.
+			transform.position = Vector3.MoveTowards(transform.position, waypoints[temp].transform.position, Time.deltaTime * speedMoving);
 			transform.LookAt(waypoints[temp].transform);
 		}
 

@@ -131,12 +131,13 @@ public class WriteText : MonoBehaviour
 
 
     /// <summary>
-    /// Skips the rest of the typing; clearing isLevel keeps Update from starting the level a second
-    /// time.
+    /// Skips the rest of the typing; clearing isLevel and stopping a pending loadLevel_afterText keep
+    /// the level from starting a second time.
     /// </summary>
     public void ClosePanel()
     {
         isLevel = false;
+        StopAllCoroutines();
         typeWriterSoud.SetActive(false);
 
         mysound.SetActive(true);

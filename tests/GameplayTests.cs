@@ -241,8 +241,10 @@ public class GameplayTests : Play
     public void Passenger_walks_then_boards_the_nearer_door_and_is_hidden_nine_seconds_later()
     {
         ToLevel(6);
+        Get<Move>("Passenger").speedMoving = 0.5f;
+        float z = Obj("Passenger").transform.position.z;
         Do("wait 1");
-        Assert.True(Obj("Passenger").transform.position.z > 0.5f);
+        Assert.Equal(0.5, Obj("Passenger").transform.position.z - z, 3);
         Assert.True(Get<Animation>("Passenger").IsPlaying("climbdown"));
         Do("touch Passenger down", "wait 4");
         var boarding = Get<PassengerScript>("Passenger");

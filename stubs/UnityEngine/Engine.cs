@@ -156,16 +156,16 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
+        public static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
         public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => released.Contains(key);
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0;
 
         public static void Clear()
         {
-            held.Clear();
+            down.Clear();
             released.Clear();
             axes.Clear();
         }

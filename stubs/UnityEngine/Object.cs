@@ -101,6 +101,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
         public static void print(object message) => Debug.Log(message);
 
         // Lifecycle methods are private in the scripts, so they are found by name; an exception is
