@@ -3,10 +3,10 @@ using UnityEngine;
 public class Move : MonoBehaviour {
 	public GameObject[] waypoints;
 	int length;
-	int temp;
+	int current;
 	bool isChange;
 	bool isStop;
-	int a =1;
+	int offset =1;
 	public float speedMoving = 1.2f;
 
 	void Start () {
@@ -16,35 +16,35 @@ public class Move : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// temp is reset to 0 every frame; the path advances by overwriting waypoints[0] with the next
+	/// current is reset to 0 every frame; the path advances by overwriting waypoints[0] with the next
 	/// entry instead of moving an index.
 	/// </summary>
 	void Update () {
-		temp = 0;
-		print("Temp:\t" + temp+":"+isChange+":"+a);
+		current = 0;
+		print("Temp:\t" + current+":"+isChange+":"+offset);
 		//mesafeyi ayarla
-		if(Vector3.Distance(transform.position, waypoints[temp].transform.position) > 0.1 && !isStop)
+		if(Vector3.Distance(transform.position, waypoints[current].transform.position) > 0.1 && !isStop)
 		{
 			// Step is scaled by deltaTime, so speedMoving is units a second and the walk stops while
 			// paused.
-			transform.position = Vector3.MoveTowards(transform.position, waypoints[temp].transform.position, Time.deltaTime * speedMoving);
-			transform.LookAt(waypoints[temp].transform);
+			transform.position = Vector3.MoveTowards(transform.position, waypoints[current].transform.position, Time.deltaTime * speedMoving);
+			transform.LookAt(waypoints[current].transform);
 		}
 
-		if (Vector3.Distance(transform.position, waypoints[temp].transform.position) <= 0.1 && !isStop) {
+		if (Vector3.Distance(transform.position, waypoints[current].transform.position) <= 0.1 && !isStop) {
 			isChange = true;
 		}
 
 
 		if (isChange && !isStop) {
 			isChange = false;
-			waypoints [temp] = waypoints [temp + a];
-			a++;	
+			waypoints [current] = waypoints [current + offset];
+			offset++;	
 		}
 
-		// With length n, stops once a reaches n, after n-1 waypoint swaps; fewer than two
+		// With length n, stops once offset reaches n, after n-1 waypoint swaps; fewer than two
 		// waypoints stops at once.
-		if ((a+1 > length)) {
+		if ((offset+1 > length)) {
 			isStop = true;
 			print ("Stop!!!!!!!!!");
 		}
