@@ -8,7 +8,6 @@ public class ElectricityEffect : MonoBehaviour
     public GameObject bg1, bg2;
     public AudioSource badalSound;
     public Material sky1, sky2;
-    int timing;
 
 
     void Start()
@@ -55,8 +54,7 @@ public class ElectricityEffect : MonoBehaviour
     {
         // Random.Range with ints excludes the maximum, so the gap before each flash is 3 to 7
         // whole seconds.
-        timing = Random.Range(3, 8);
-        yield return new WaitForSeconds(timing);
+        yield return new WaitForSeconds(Random.Range(3, 8));
         badalSound.Play();
         StartCoroutine(loadBijli());
         yield return new WaitForSeconds(2);

@@ -18,7 +18,6 @@ public class TimerTest : MonoBehaviour
 
 
     public Text levelTime;
-    string str;
     public float timer;
     bool isTimer;
 
@@ -31,8 +30,7 @@ public class TimerTest : MonoBehaviour
     void Start()
     {
         LevelsTimer();
-        str = levelTime.text;
-        timer = int.Parse(str);
+        timer = int.Parse(levelTime.text);
         isTimer = true;
     }
 

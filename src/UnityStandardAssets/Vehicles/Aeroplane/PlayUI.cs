@@ -237,32 +237,27 @@ namespace UnityStandardAssets.Vehicles.Aeroplane
                 }
                 if (i == 4)
                 {
-                int sz = 25;
-                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = sz;
+                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 25;
                 InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().text = "Enemy base found, Move fast and destroy it";
                 }
                 if (i == 5)
             {
-                int sz=20;
-                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize=sz;
+                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize=20;
                 InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().text = "Multiple Enemy bases found, Destroy them immediately";
             }
             if (i == 6)
             {
-                int sz = 20;
-                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = sz;
+                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 20;
                 InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().text = "Drop the Bomb when u are exactly above the enemy base";
             }
             if (i == 7)
             {
-                int sz = 18;
-                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = sz;
+                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 18;
                 InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().text = "Enemy's Submarine is in your waters, Destroy immediately";
             }
             if (i == 8)
             {
-                int sz = 22;
-                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = sz;
+                InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 22;
                 InstructionImage.transform.Find("Text").gameObject.GetComponent<Text>().text = "Enemy's Ships is in your waters, Destroy them";
             }
             // Every call starts its own hide timer, so an earlier timer can hide a later hint
