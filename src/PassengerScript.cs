@@ -51,10 +51,10 @@ public class PassengerScript : MonoBehaviour {
 			transform.LookAt (busDoor [moveToward]);
 
 			//this keeps the bus from moving horizontally while the passenger walks to it
-			Vector3 rigibodyVelocity = bus.GetComponent<Rigidbody> ().velocity;
-			rigibodyVelocity.z = 0;
-			rigibodyVelocity.x = 0;
-			bus.GetComponent<Rigidbody> ().velocity = rigibodyVelocity;
+			Vector3 rigidbodyVelocity = bus.GetComponent<Rigidbody> ().velocity;
+			rigidbodyVelocity.z = 0;
+			rigidbodyVelocity.x = 0;
+			bus.GetComponent<Rigidbody> ().velocity = rigidbodyVelocity;
 			} 
 			//entering the bus
 		else if (Vector3.Distance (transform.position,busDoor [moveToward].position) <= 2 && !inBus) {

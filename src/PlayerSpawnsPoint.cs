@@ -278,7 +278,7 @@ public class PlayerSpawnsPoint : MonoBehaviour
             // The RCC camera target is set before the coroutine re-enables MainCam, so it follows
             // the quad bike from its first frame.
             myRccCam.playerCar = quadBike.transform;
-            StartCoroutine(loadRccCamCam());
+            StartCoroutine(loadRccCam());
 
             RccCanvas.SetActive(true);
 
@@ -311,7 +311,7 @@ public class PlayerSpawnsPoint : MonoBehaviour
             PlaneCam.SetActive(false);
 
             myRccCam.playerCar = Car1.transform;
-            StartCoroutine(loadRccCamCam());
+            StartCoroutine(loadRccCam());
 
             RccCanvas.SetActive(true);
 
@@ -339,7 +339,7 @@ public class PlayerSpawnsPoint : MonoBehaviour
 
             // The plane is held kinematic for four seconds after being placed, then released to
             // physics.
-            StartCoroutine(loadjahhaz());
+            StartCoroutine(loadJahaaz());
         }
     }
 
@@ -358,7 +358,7 @@ public class PlayerSpawnsPoint : MonoBehaviour
     /// <summary>
     /// Same four-second interior shot, ending on the RCC main camera.
     /// </summary>
-    IEnumerator loadRccCamCam()
+    IEnumerator loadRccCam()
     {
         truckInnerCam.SetActive(true);
         MainCam.SetActive(false);
@@ -368,7 +368,7 @@ public class PlayerSpawnsPoint : MonoBehaviour
 
     }
 
-    IEnumerator loadjahhaz()
+    IEnumerator loadJahaaz()
     {
         Jahaaz.GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(4f);
