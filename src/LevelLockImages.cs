@@ -8,19 +8,19 @@ public class LevelLockImages : MonoBehaviour {
 	public GameObject levels;
 	// Use this for initialization
 	void Start () {
-		int k=PlayerPrefs.GetInt("levels");
+		int unlockedLevel=PlayerPrefs.GetInt("levels");
 		print ("No: "+PlayerPrefs.GetInt("levels"));
-		unlock (k); 
+		unlock (unlockedLevel); 
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	void unlock(int k){
-		// Level i's lock is child i+10, so level 2 maps to child 12; k below 2 hides nothing and k
-		// above the child count throws.
-		for (int i = 2; i <= k ; i++) {
+	void unlock(int unlockedLevel){
+		// Level i's lock is child i+10, so level 2 maps to child 12; unlockedLevel below 2 hides nothing and
+		// unlockedLevel above the child count throws.
+		for (int i = 2; i <= unlockedLevel ; i++) {
 			levels.transform.GetChild (i+10).gameObject.SetActive(false);
 		}
 	}
